@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Corner trigger for the parking spot. Sets the shared bottom-left flag when an object tagged
+/// PlayerCar enters.
+/// </summary>
+[Serializable]
+public class Bottom_left : MonoBehaviour
+{
+    public bool hi;
+
+    public Bottom_left()
+    {
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void OnTriggerEnter(Collider collision)
+    {
+        if (collision.gameObject.tag == "PlayerCar")
+        {
+            Car_parked._leftbottom = true;
+            hi = true;
+        }
+        else 
+        {
+            // Any other object entering clears the flag, even if the car is still inside.
+            Car_parked._leftbottom = false;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

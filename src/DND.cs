@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DND : MonoBehaviour {
+
+	void Awake () {
+DontDestroyOnLoad(transform.gameObject);
+	
+	}
+	
+
+}

@@ -1,0 +1,86 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Loading scene: loops a frame animation and, after three loops, loads the scene stored in
+/// level_int once it is fully streamed.
+/// </summary>
+[Serializable]
+public class Preloader : MonoBehaviour
+{
+    public GUITexture loading_gui_texture;
+
+    public float process_count;
+
+    /// <summary>
+    /// Scene index of this loading scene itself. Other scripts load it first and set level_int just
+    /// before doing so.
+    /// </summary>
+    [NonSerialized]
+    public static int perloader_int = 23;
+
+    [NonSerialized]
+    public static int level_int;
+
+    public float percentageLoaded;
+
+    public float playRate;
+
+    public float framePointer;
+
+    public float timer;
+
+    public Texture[] texture;
+
+    public Preloader()
+    {
+    }
+
+    public virtual void Start()
+    {
+        process_count = 0;
+    }
+
+    public virtual void Update()
+    {
+        TextureAnimation();
+    }
+
+    public virtual void TextureAnimation()
+    {
+        // timer counts frames, not seconds, so playRate is a number of frames per animation step.
+        timer += 1;
+        if (timer < playRate || framePointer >= Extensions.get_length(texture))
+        {
+            return;
+        }
+        loading_gui_texture.texture = texture[(int)framePointer];
+        framePointer += 1;
+        // The cycle wraps when the pointer reaches Length - 1, so the last texture in the array is
+        // never shown.
+        if (framePointer == texture.Length - 1)
+        {
+            process_count += 1;
+            // The load is checked only on the third wrap. If the scene is not fully streamed then,
+            // process_count goes past 3 and this branch is never reached again.
+            if (process_count == 3)
+            {
+                if (Application.GetStreamProgressForLevel(level_int) == 1)
+                {
+                    Application.LoadLevel(level_int);
+                }
+                else 
+                {
+                    percentageLoaded = Application.GetStreamProgressForLevel(level_int) * 100;
+                }
+            }
+            framePointer = 0;
+        }
+        timer = 0;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
