@@ -57,14 +57,13 @@ public class Preloader : MonoBehaviour
         }
         loading_gui_texture.texture = texture[(int)framePointer];
         framePointer += 1;
-        // The cycle wraps when the pointer reaches Length - 1, so the last texture in the array is
-        // never shown.
-        if (framePointer == texture.Length - 1)
+        // The cycle wraps once the last texture in the array has been shown.
+        if (framePointer == texture.Length)
         {
             process_count += 1;
-            // The load is checked only on the third wrap. If the scene is not fully streamed then,
-            // process_count goes past 3 and this branch is never reached again.
-            if (process_count == 3)
+            // The load is checked from the third wrap on, so a scene that is not fully streamed then
+            // is loaded on a later wrap.
+            if (process_count >= 3)
             {
                 if (Application.GetStreamProgressForLevel(level_int) == 1)
                 {
