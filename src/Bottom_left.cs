@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Corner trigger for the parking spot. Sets the shared bottom-left flag when an object tagged
-/// PlayerCar enters.
+/// Player enters.
 /// </summary>
 [Serializable]
 public class Bottom_left : MonoBehaviour
@@ -24,7 +24,7 @@ public class Bottom_left : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider collision)
     {
-        if (collision.gameObject.tag == "PlayerCar")
+        if (collision.gameObject.tag == "Player")
         {
             Car_parked._leftbottom = true;
             hi = true;

@@ -21,7 +21,7 @@ public class Bottom_right : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider collision)
     {
-        if (collision.gameObject.name == "Player_car")
+        if (collision.gameObject.name == "PlayerVehical")
         {
             Car_parked._rightbottom = true;
         }

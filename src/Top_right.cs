@@ -22,7 +22,7 @@ public class Top_right : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider collision)
     {
-        if (collision.gameObject.name == "Player_car")
+        if (collision.gameObject.name == "PlayerVehical")
         {
             Car_parked._righttop = true;
         }
