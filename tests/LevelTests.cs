@@ -41,9 +41,9 @@ public class LevelTests : Game
     public void Wheel_drag_steers_and_springs_back_when_let_go()
     {
         Drive();
-        Run("touch began 260 160", "touch moved 160 260", "touch stationary 160 260");
-        Assert.Equal(-0.25f, Car_Controller.steerangle, 3);
-        Run("touch ended 160 260", "wait 1");
+        Run("touch began 260 160", "touch moved 160 60", "touch stationary 160 60");
+        Assert.Equal(0.25f, Car_Controller.steerangle, 3);
+        Run("touch ended 160 60", "wait 1");
         Assert.Equal(0, Car_Controller.steerangle);
     }
 

@@ -73,7 +73,7 @@ public class StartTests : Game
             shown.Add(Texture("loading_gui_texture"));
             Engine.Frame();
         }
-        Assert.Equal(Enumerable.Range(1, 8).Select(i => "loading" + i), shown.Distinct().OrderBy(name => name.Length).ThenBy(name => name));
+        Assert.Equal(Enumerable.Range(1, 8).Select(i => "loading" + i), shown.Distinct());
         Assert.Equal(3 * 8 * 5, shown.Count);
         Assert.Equal(2, Application.loadedLevel);
     }
