@@ -124,6 +124,10 @@ int height = Screen.height;
 				{
 						returning = false;
 						fingerid = touch.fingerId;
+						// A finger taken back turns the wheel from where it is now. The base may be
+						// -180..180, as the step is wrapped anyway.
+						Vector2 r = touchpos - pivotpoint;
+						angletpos1final = Mathf.Atan2(r.y, r.x) * Mathf.Rad2Deg;
 				}
 			}
 			

@@ -19,7 +19,9 @@ float timeLeft = (1f/goalFPS-Time.deltaTime );
 			millisecondsToWait--;
 		}
 
-		// Clamped to 0..one frame, for example 0..16 ms at 60 FPS.
-		Thread.Sleep((int)Mathf.Clamp(millisecondsToWait,0,1f/goalFPS*1000));
+		// Clamped to 0..one frame, for example 0..16 ms at 60 FPS, so a run of slow or fast frames
+		// does not carry the wait far past either end.
+		millisecondsToWait = (int)Mathf.Clamp(millisecondsToWait,0,1f/goalFPS*1000);
+		Thread.Sleep(millisecondsToWait);
 	}
 }

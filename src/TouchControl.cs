@@ -137,6 +137,8 @@ void  Update (){
               }
 				StartCoroutine(LoadGamePlay (0.5f));
 			}
+		// moveCar is decided afresh each frame, so a finger that slides off a pedal stops it.
+		moveCar=0;
 	    for(int i=0; i<Input.touchCount; i++)
 		{
         	Touch touch = Input.GetTouch(i);

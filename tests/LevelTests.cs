@@ -27,6 +27,8 @@ public class LevelTests : Game
         Assert.Equal(-1, TouchControl.moveCar);
         Run("touch ended brake");
         Assert.Equal(0, TouchControl.moveCar);
+        Run("touch began Acc", "touch moved 600 300");
+        Assert.Equal(0, TouchControl.moveCar);
         Run("touch began gear", "touch stationary gear");
         Assert.Equal("forward", Texture("gear"));
         Run("touch ended gear");
@@ -45,6 +47,8 @@ public class LevelTests : Game
         Assert.Equal(0.25f, Car_Controller.steerangle, 3);
         Run("touch ended 160 60", "wait 1");
         Assert.Equal(0, Car_Controller.steerangle);
+        Run("touch began 260 160", "touch moved 160 60", "touch moved 900 300", "touch moved 260 160", "touch stationary 260 160", "touch stationary 260 160");
+        Assert.Equal((90 - 250f / 60) / 360, Car_Controller.steerangle, 3);
     }
 
     [Fact]
