@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Level-selection screen: unlocks level buttons from the saved progress count, starts the chosen
@@ -209,7 +208,7 @@ public class LevelSelection : MonoBehaviour
     {
         // The progress count is offset from the button number, so Level2 needs a count of at least
         // 4 and Level20 needs 22.
-        Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("LEVEL COUNT ", PlayerData.getLevel()));
+        Debug.Log("LEVEL COUNT " + PlayerData.getLevel());
         // A count of zero means no saved progress: it is seeded to 3, so only Level1 starts
         // unlocked.
         if (PlayerData.getLevel() == 0)
@@ -220,7 +219,7 @@ public class LevelSelection : MonoBehaviour
         else 
         {
             int level_count = PlayerData.getLevel();
-            Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("COUNT ", level_count));
+            Debug.Log("COUNT " + level_count);
             // The loop counts from 4 up to the saved count, so any count of 3 or less unlocks
             // nothing. Counts above 22 add no more buttons.
             for (int i = 4; i <= level_count; i++)

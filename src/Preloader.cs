@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Loading scene: loops a frame animation and, after three loops, loads the scene stored in
@@ -51,7 +50,7 @@ public class Preloader : MonoBehaviour
     {
         // timer counts frames, not seconds, so playRate is a number of frames per animation step.
         timer += 1;
-        if (timer < playRate || framePointer >= Extensions.get_length(texture))
+        if (timer < playRate || framePointer >= texture.Length)
         {
             return;
         }

@@ -294,19 +294,3 @@ namespace UnityEngine
         }
     }
 }
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static string op_Addition(string lhs, object rhs) => lhs + rhs;
-    }
-}
-
-namespace UnityScript.Lang
-{
-    public static class Extensions
-    {
-        public static int get_length(Array array) => array.Length;
-    }
-}
