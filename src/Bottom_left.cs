@@ -10,10 +10,6 @@ public class Bottom_left : MonoBehaviour
 {
     public bool hi;
 
-    public Bottom_left()
-    {
-    }
-
     public virtual void Start()
     {
     }
@@ -34,9 +30,5 @@ public class Bottom_left : MonoBehaviour
             // Any other object entering clears the flag, even if the car is still inside.
             Car_parked._leftbottom = false;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

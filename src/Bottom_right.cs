@@ -7,10 +7,6 @@ using UnityEngine;
 [Serializable]
 public class Bottom_right : MonoBehaviour
 {
-    public Bottom_right()
-    {
-    }
-
     public virtual void Start()
     {
     }
@@ -29,9 +25,5 @@ public class Bottom_right : MonoBehaviour
         {
             Car_parked._rightbottom = false;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

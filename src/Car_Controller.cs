@@ -13,16 +13,8 @@ public class Car_Controller : MonoBehaviour
     [NonSerialized]
     public static float steerangle;
 
-    public Car_Controller()
-    {
-    }
-
     public virtual void FixedUpdate()
     {
         steerangle = ((SteeringControl)joystickControl.GetComponent(typeof(SteeringControl))).x;
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -156,8 +156,4 @@ public class Car_parked : MonoBehaviour
             _collision = true;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

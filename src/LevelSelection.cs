@@ -193,10 +193,6 @@ public class LevelSelection : MonoBehaviour
 
     public AudioClip audio_clip;
 
-    public LevelSelection()
-    {
-    }
-
     public virtual void Awake()
     {
         // Sound is always on when the screen opens, whatever the player chose before leaving.
@@ -718,9 +714,5 @@ public class LevelSelection : MonoBehaviour
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_20;
         Application.LoadLevel(Preloader.perloader_int);
-    }
-
-    public virtual void Main()
-    {
     }
 }

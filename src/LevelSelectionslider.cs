@@ -232,8 +232,4 @@ public class LevelSelectionslider : MonoBehaviour
         position.x = newX;
         level_screen.position = position;
     }
-
-    public virtual void Main()
-    {
-    }
 }

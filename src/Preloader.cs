@@ -32,10 +32,6 @@ public class Preloader : MonoBehaviour
 
     public Texture[] texture;
 
-    public Preloader()
-    {
-    }
-
     public virtual void Start()
     {
         process_count = 0;
@@ -76,9 +72,5 @@ public class Preloader : MonoBehaviour
             framePointer = 0;
         }
         timer = 0;
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -9,10 +9,6 @@ public class Top_left : MonoBehaviour
 {
     public bool hello_test;
 
-    public Top_left()
-    {
-    }
-
     public virtual void Start()
     {
     }
@@ -34,9 +30,5 @@ public class Top_left : MonoBehaviour
         {
             Car_parked._lefttop = false;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

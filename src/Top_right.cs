@@ -8,10 +8,6 @@ using UnityEngine;
 [Serializable]
 public class Top_right : MonoBehaviour
 {
-    public Top_right()
-    {
-    }
-
     public virtual void Start()
     {
     }
@@ -30,9 +26,5 @@ public class Top_right : MonoBehaviour
         {
             Car_parked._righttop = false;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }
