@@ -73,7 +73,6 @@ public class Car_parked : MonoBehaviour
 
     public virtual void Update()
     {
-        bool enable = true;
         // A win needs only the top-left corner flag, and only if the car has not crashed and time
         // is not up.
         if (_lefttop)
@@ -105,7 +104,7 @@ public class Car_parked : MonoBehaviour
                 }
             }
         }
-        else if (_collision == enable)
+        else if (_collision)
         {
             if (!Timer.timeup && !_lefttop)
             {
@@ -133,7 +132,7 @@ public class Car_parked : MonoBehaviour
         }
         // While any result screen is showing, car input, the camera flag and the timer are all
         // stopped.
-        if (losescreen.active == enable || winscreen.active == enable || timeupscreen.active == enable || congscreen.active == enable)
+        if (losescreen.active || winscreen.active || timeupscreen.active || congscreen.active)
         {
             TouchControl.moveCar = 0;
             cameracontrol = false;

@@ -9,13 +9,12 @@ public 	GUITexture Playagain;
    public AudioClip audio_clip;
 
     void  Update (){
-    bool sound=true;
 	if(Input.GetMouseButtonDown(0))
 		{
 			if(Playagain.HitTest(Input.mousePosition))
 			{
                               //audio here    
-            if(LevelSelection.sound==sound) {
+            if(LevelSelection.sound) {
             audio.PlayOneShot(audio_clip);
             }                      
 				// The delay lets the click sound play before the scene changes.

@@ -266,8 +266,6 @@ public class LevelSelection : MonoBehaviour
 
     public virtual void Update()
     {
-        // Used only as a comparison constant for the sound flag.
-        bool enable = true;
         if (Input.GetMouseButtonDown(0))
         {
             // Level1 is always clickable. The other buttons accept a click only while they show
@@ -275,7 +273,7 @@ public class LevelSelection : MonoBehaviour
             if (Level1.HitTest(Input.mousePosition))
             {
                 //play sounud
-                if (sound == enable)
+                if (sound)
                 {
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 }
@@ -291,7 +289,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level2.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -305,7 +303,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level3.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -318,7 +316,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level4.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -331,7 +329,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level5.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -344,7 +342,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level6.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -357,7 +355,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level7.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -370,7 +368,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level8.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -383,7 +381,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level9.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -396,7 +394,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level10.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -409,7 +407,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level11.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -422,7 +420,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level12.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -435,7 +433,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level13.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -448,7 +446,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level14.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -461,7 +459,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level15.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -474,7 +472,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level16.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -487,7 +485,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level17.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -500,7 +498,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level18.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -513,7 +511,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level19.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -526,7 +524,7 @@ public class LevelSelection : MonoBehaviour
                 if (Level20.HitTest(Input.mousePosition))
                 {
                     //play sounud
-                    if (sound == enable)
+                    if (sound)
                     {
                         GetComponent<AudioSource>().PlayOneShot(audio_clip);
                     }
@@ -542,7 +540,7 @@ public class LevelSelection : MonoBehaviour
             if (Back_Bttn.HitTest(Input.mousePosition))
             {
                 //play sounud
-                if (sound == enable)
+                if (sound)
                 {
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 }

@@ -10,13 +10,12 @@ public class LoseScreen : MonoBehaviour {
     public AudioClip audio_clip;
 	
     void  Update (){
-    bool sound=true;
 	if(Input.GetMouseButtonDown(0))
 		{
 			if(Playagain.HitTest(Input.mousePosition))
 			{
                               //audio here   
-            if(LevelSelection.sound==sound) {         
+            if(LevelSelection.sound) {         
             audio.PlayOneShot(audio_clip);
             }
 				// Each button starts its own delayed load. Clicking both in one frame starts two
@@ -26,7 +25,7 @@ public class LoseScreen : MonoBehaviour {
 			if(Levelselection.HitTest(Input.mousePosition))
 			{
                           //audio here  
-           if(LevelSelection.sound==sound) {
+           if(LevelSelection.sound) {
             audio.PlayOneShot(audio_clip);
             }
 				StartCoroutine(LevelSelect (0.5f));

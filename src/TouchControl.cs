@@ -128,11 +128,10 @@ if(Screen.width>854 || Screen.height>480)
 }	
 }
 void  Update (){
-               bool sound=true;
 		// The mouse click also covers a tap on devices that emulate the mouse from touches.
 		if(Input.GetMouseButtonDown(0))
 		if(levelselection.HitTest(Input.mousePosition)){
-              if(LevelSelection.sound==sound) { 
+              if(LevelSelection.sound) { 
              audio.PlayOneShot(audio_clip);
               }
 				StartCoroutine(LoadGamePlay (0.5f));

@@ -17,13 +17,12 @@ public    int level;
 	
 	// Update is called once per frame
 	void  Update () {
-	    bool sound=true;
 	if(Input.GetMouseButtonDown(0))
 		{
 			if(Playagain.HitTest(Input.mousePosition))
 			{
 				//audio here
-            if(LevelSelection.sound==sound)   {      
+            if(LevelSelection.sound)   {      
             audio.PlayOneShot(audio_clip);
             }
 				StartCoroutine(LoadGamePlay (0.5f));
@@ -32,7 +31,7 @@ public    int level;
 			{
                       //audio here  
             
-             if(LevelSelection.sound==sound) {
+             if(LevelSelection.sound) {
             audio.PlayOneShot(audio_clip);
               }
              StartCoroutine(NextLevelSelect (0.5f));
