@@ -568,147 +568,147 @@ public class LevelSelection : MonoBehaviour
     /// Preloader.level_int and opens the preloader scene, which loads that target.
     /// </summary>
     public virtual System.Collections.IEnumerator LoadGamePlay(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_1;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator BackLevel(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Back_Screen;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel2(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_2;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel3(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_3;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel4(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_4;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel5(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_5;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel6(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_6;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel7(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_7;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel8(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_8;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel9(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_9;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel10(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_10;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel11(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_11;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel12(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_12;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel13(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_13;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel14(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_14;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel15(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_15;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel16(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_16;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel17(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_17;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel18(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_18;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel19(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_19;
         Application.LoadLevel(Preloader.perloader_int);
     }
 
     public virtual System.Collections.IEnumerator LoadLevel20(float time)
-    { //Coroutine
+    {
         yield return new WaitForSeconds(time);
         Preloader.level_int = Level_20;
         Application.LoadLevel(Preloader.perloader_int);
