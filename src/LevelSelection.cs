@@ -210,7 +210,7 @@ public class LevelSelection : MonoBehaviour
         if (PlayerData.getLevel() == 0)
         {
             LevelManager.current_level = LEVEL.ONE;
-            PlayerData.SetLevel(3);
+            PlayerData.SetLevel(PlayerData.first_level);
         }
         else 
         {

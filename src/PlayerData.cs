@@ -9,7 +9,7 @@ public static class PlayerData
     /// <summary>
     /// Scene index of level 1. The level scenes follow it in order.
     /// </summary>
-    const int first_level = 3;
+    public const int first_level = 3;
 
     public static int getLevel()
     {
