@@ -30,8 +30,8 @@ public class Timer : MonoBehaviour {
 
 		seconds-=Time.deltaTime; 
 		// Truncates toward zero, so 0.7 shows as 0 before time is up.
-		int seconds2=(int)seconds;
-		timer.text="Sec: "+seconds2+"";
+		int wholeSeconds=(int)seconds;
+		timer.text="Sec: "+wholeSeconds;
 		
 		// After this is set, Update stops calling Clock, so the count freezes.
 		if(seconds<=0)
