@@ -38,23 +38,19 @@ void  Start (){
 if(Screen.width>480 || Screen.height>320){
 if(Screen.width<855 || Screen.height<481)
 {
-				float x=0.09f;
 				// GUITexture positions are in viewport units, so 0.09 means 9% of the screen from
 				// the left and bottom.
 				Vector3 temp= joystick_area_tran.transform.position ;     
-                temp.x = x;  
+                temp.x = 0.09f;  
                 joystick_area_tran.transform.position =temp;  
-                float y=0.09f;
 				Vector3 temp1= joystick_area_tran.transform.position ;     
-                temp1.y = y;  
+                temp1.y = 0.09f;  
                 joystick_area_tran.transform.position =temp1;  
-							int width=310;
 							Rect newInsets = joystick_area.pixelInset;
-							newInsets.width = width;
+							newInsets.width = 310;
 							joystick_area.pixelInset = newInsets;
-							int height=310;
 							Rect newInsets1 = joystick_area.pixelInset;
-							newInsets1.height = height;
+							newInsets1.height = 310;
 							joystick_area.pixelInset = newInsets1;
 }
 }
@@ -64,21 +60,17 @@ if(Screen.width>854 || Screen.height>480)
 {
 	if(Screen.width<1025 || Screen.height<601)
 	{
-				float x=0.075f;
 				Vector3 temp= joystick_area_tran.transform.position ;     
-                temp.x = x;  
+                temp.x = 0.075f;  
                 joystick_area_tran.transform.position =temp;  
-                float y=0.075f;
 				Vector3 temp1= joystick_area_tran.transform.position ;     
-                temp1.y = y;  
+                temp1.y = 0.075f;  
                 joystick_area_tran.transform.position =temp1;  
-							int width=310;
 							Rect newInsets = joystick_area.pixelInset;
-							newInsets.width = width;
+							newInsets.width = 310;
 							joystick_area.pixelInset = newInsets;
-							int height=310;
 							Rect newInsets1 = joystick_area.pixelInset;
-							newInsets1.height = height;
+							newInsets1.height = 310;
 							joystick_area.pixelInset = newInsets1;
 	}
 }
@@ -87,21 +79,17 @@ if(Screen.width>854 || Screen.height>480)
 	{
 		if(Screen.width<1281 || Screen.height<801)
 		{
-				float x=0.06f;
 				Vector3 temp= joystick_area_tran.transform.position ;     
-                temp.x = x;  
+                temp.x = 0.06f;  
                 joystick_area_tran.transform.position =temp;  
-                float y=0.065f;
 				Vector3 temp1= joystick_area_tran.transform.position ;     
-                temp1.y = y;  
+                temp1.y = 0.065f;  
                 joystick_area_tran.transform.position =temp1;  
-							int width=310;
 							Rect newInsets = joystick_area.pixelInset;
-							newInsets.width = width;
+							newInsets.width = 310;
 							joystick_area.pixelInset = newInsets;
-							int height=310;
 							Rect newInsets1 = joystick_area.pixelInset;
-							newInsets1.height = height;
+							newInsets1.height = 310;
 							joystick_area.pixelInset = newInsets1;
 		}
     }
@@ -109,21 +97,17 @@ if(Screen.width>854 || Screen.height>480)
      // or less, or 320 high or less.
      if(Screen.width<481 || Screen.height<321)
 {
-				float x=0.15f;
 				Vector3 temp= joystick_area_tran.transform.position ;     
-                temp.x = x;  
+                temp.x = 0.15f;  
                 joystick_area_tran.transform.position =temp;  
-                float y=0.11f;
 				Vector3 temp1= joystick_area_tran.transform.position ;     
-                temp1.y = y;  
+                temp1.y = 0.11f;  
                 joystick_area_tran.transform.position =temp1;  
-							int width=180;
 							Rect newInsets = joystick_area.pixelInset;
-							newInsets.width = width;
+							newInsets.width = 180;
 							joystick_area.pixelInset = newInsets;
-							int height=180;
 							Rect newInsets1 = joystick_area.pixelInset;
-							newInsets1.height = height;
+							newInsets1.height = 180;
 							joystick_area.pixelInset = newInsets1;
 }	
 }
