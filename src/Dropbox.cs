@@ -40,9 +40,8 @@ public  float speed=2.0f;
 		if(BackTorolly.rotation.x<=10){
 		     // Edits the quaternion x directly, about 100 frames of -0.005 each, so the tilt
 		     // depends on frame count.
-		     float  x=BackTorolly.localRotation.x-0.005f;
 			Quaternion q = BackTorolly.localRotation;     
-                q.x = x;     
+                q.x -= 0.005f;     
                 BackTorolly.localRotation = q; 
               i++;  
 		if(i>100)
@@ -58,9 +57,8 @@ public  float speed=2.0f;
 				// lower it by the same steps.
 				i++;
 				if(i>100){
-				 float  x=BackTorolly.localRotation.x+0.005f;
 				Quaternion q = BackTorolly.localRotation;     
-                q.x = x;     
+                q.x += 0.005f;     
                 BackTorolly.localRotation = q; 
                
 				if(i>200)
