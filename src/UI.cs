@@ -8,7 +8,7 @@ public class UI : MonoBehaviour {
 public  float ypercentage;
 public  MUIxAnchor anchorx;
 public  MUIyAnchor anchory;
-public  object resolution;
+public  Vector2 resolution;
  public  float x;
   public float y;
  void Awake(){
